@@ -58,8 +58,7 @@ namespace Alredor.Ssm.Sdk.Samples.BasicPlugin
                 vendor.Contact = "00)0-000-0000";
                 vendor.Url = "http://www.vendor.example/";
 
-                PluginDescriptor description = new PluginDescriptor("BasicPlugin", new Version("1.0"), vendor, "Basic Sample Plugin For SSM Plugin SDK");
-                return description;
+                return new PluginDescriptor("BasicPlugin", new Version("1.0"), vendor, "Basic Sample Plugin For SSM Plugin SDK");
             }
         }
 
